@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Amyuni.PDFCreator;
+using PDFCreatorApp;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PDFCreatorApp.Tests
+{
+	/// <summary>
+	/// Drives AppForm as a user does: all UI on one thread, menu items and toolbar buttons clicked
+	/// through the form's own fields, and its modal dialogs and message boxes answered from a timer.
+	/// </summary>
+	static class Ui
+	{
+		static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+		static readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
+		static readonly HashSet<Form> answered = new HashSet<Form>();
+		public static readonly List<string> Messages = new List<string>();
+		static System.Windows.Forms.Timer timer;
+
+		static Ui()
+		{
+			Thread thread = new Thread(() => { foreach (Action action in work.GetConsumingEnumerable()) action(); });
+			thread.IsBackground = true;
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
+		}
+
+		/// <summary>Starts the program's main form and runs the test on the UI thread.</summary>
+		public static void Run(Action<AppForm> test)
+		{
+			Exception error = null;
+			ManualResetEventSlim done = new ManualResetEventSlim();
+			work.Add(() =>
+			{
+				AppForm form = null;
+				try
+				{
+					if (timer == null)
+					{
+						timer = new System.Windows.Forms.Timer();
+						timer.Interval = 50;
+						timer.Tick += Tick;
+						timer.Start();
+					}
+					Messages.Clear();
+					form = new AppForm();
+					form.Show();
+					Application.DoEvents();
+					test(form);
+					if (answers.Count > 0)
+						throw new Exception(answers.Count + " dialog(s) expected but not shown");
+				}
+				catch (Exception e) { error = e; }
+				finally
+				{
+					answers.Clear();
+					answered.Clear();
+					if (form != null)
+						form.Dispose();
+					done.Set();
+				}
+			});
+			done.Wait();
+			if (error != null)
+				ExceptionDispatchInfo.Capture(error).Throw();
+		}
+
+		static void Tick(object sender, EventArgs e)
+		{
+			if (answers.Count == 0)
+				return;
+			foreach (Form form in Application.OpenForms)
+				if (form.Modal && form.Visible && answered.Add(form))
+				{
+					answers.Dequeue()(form);
+					return;
+				}
+		}
+
+		/// <summary>Queues the answers to the next dialogs, in the order they open.</summary>
+		public static void Answer(params Action<Form>[] steps)
+		{
+			foreach (Action<Form> step in steps)
+				answers.Enqueue(step);
+		}
+
+		/// <summary>Types each value into the named text box and presses the dialog's accept button.</summary>
+		public static Action<Form> Ok(params string[] namesAndValues)
+		{
+			return form =>
+			{
+				for (int i = 0; i < namesAndValues.Length; i += 2)
+					form.Controls.Find(namesAndValues[i], true)[0].Text = namesAndValues[i + 1];
+				((Button)form.AcceptButton).PerformClick();
+			};
+		}
+
+		/// <summary>Notes a message box's text and closes it with the given button.</summary>
+		public static Action<Form> Reply(DialogResult result)
+		{
+			return form =>
+			{
+				Messages.Add((string)Get(form, "msgbox_text"));
+				form.DialogResult = result;
+			};
+		}
+
+		public static readonly Action<Form> Close = Reply(DialogResult.OK);
+
+		public static object Get(object target, string field)
+		{
+			for (Type type = target.GetType(); type != null; type = type.BaseType)
+			{
+				FieldInfo info = type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+				if (info != null)
+					return info.GetValue(target);
+			}
+			throw new MissingFieldException(field);
+		}
+
+		public static PDFCreator Pdf(AppForm form)
+		{
+			return (PDFCreator)Get(form, "pdfCreator");
+		}
+
+		public static void Click(AppForm form, string menuItem)
+		{
+			((MenuItem)Get(form, menuItem)).PerformClick();
+		}
+
+		/// <summary>Clicks a toolbar button by its position, separators counted, as the form's handlers number them.</summary>
+		public static void Button(AppForm form, string toolBar, int index)
+		{
+			ToolBar bar = (ToolBar)Get(form, toolBar);
+			typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(bar.Buttons[index]) });
+		}
+
+		/// <summary>Opens a menu as a click on its title does, so that its Popup handler enables the items.</summary>
+		public static MenuItem Popup(AppForm form, string menu)
+		{
+			MenuItem item = (MenuItem)Get(form, menu);
+			typeof(MenuItem).GetMethod("OnPopup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, new object[] { EventArgs.Empty });
+			return item;
+		}
+
+		/// <summary>New document, then a label made through Page > CreateObject.</summary>
+		public static void NewWithLabel(AppForm form, string name, string text)
+		{
+			Click(form, "menuItemInitBlank");
+			Answer(Ok("txtName", name, "txtValue", text));
+			Click(form, "menuItemCreateObject");
+		}
+	}
+}
