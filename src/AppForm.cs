@@ -1448,6 +1448,7 @@ namespace PDFCreatorApp
 
 				bookmarkView.Initialize(pdfCreator.Document);
 				thumbnailView.Initialize(pdfCreator);
+				pdfCreator.GridCtrlInterface = m_gridForm.GridCtrl;
 
 				EnableToolbars(true);
 				m_cut=false;
@@ -1898,7 +1899,7 @@ namespace PDFCreatorApp
 						pdfCreator.DoCommandTool(Amyuni.PDFCreator.IacCommandTool.acToolEllipse);
 						break;
 				case 6:
-						pdfCreator.DoCommandTool(Amyuni.PDFCreator.IacCommandTool.acToolEllipse);
+						pdfCreator.DoCommandTool(Amyuni.PDFCreator.IacCommandTool.acToolPolygon);
 						break;
 				case 7:
 						pdfCreator.DoCommandTool(Amyuni.PDFCreator.IacCommandTool.acToolFreeHand);
@@ -2026,10 +2027,10 @@ namespace PDFCreatorApp
 						pdfCreator.DoCommandTool(Amyuni.PDFCreator.IacCommandTool.acToolObjectAlignYCenters);											
 						break;
 					case 22:
-						pdfCreator.DoCommandTool(Amyuni.PDFCreator.IacCommandTool.acToolObjectMakeWidthsEqual);
+						pdfCreator.DoCommandTool(Amyuni.PDFCreator.IacCommandTool.acToolObjectMakeHeightsEqual);
 						break;
 					case 23:
-						pdfCreator.DoCommandTool(Amyuni.PDFCreator.IacCommandTool.acToolObjectMakeHeightsEqual);
+						pdfCreator.DoCommandTool(Amyuni.PDFCreator.IacCommandTool.acToolObjectMakeWidthsEqual);
 						break;
 					case 25:
 						pdfCreator.DoCommandTool(Amyuni.PDFCreator.IacCommandTool.acToolObjectGridProperties);

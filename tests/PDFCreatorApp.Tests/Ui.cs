@@ -114,6 +114,33 @@ namespace PDFCreatorApp.Tests
 
 		public static readonly Action<Form> Close = Reply(DialogResult.OK);
 
+		/// <summary>Types the path into a file dialog's name box and presses Open or Save.</summary>
+		public static Action<Form> File(string path)
+		{
+			return form =>
+			{
+				foreach (Control control in form.Controls)
+					if (control.GetType() == typeof(ComboBox) && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDown)
+						control.Text = path;
+				((Button)form.AcceptButton).PerformClick();
+			};
+		}
+
+		/// <summary>Drags the mouse over the page area from one pixel to another.</summary>
+		public static void Drag(AppForm form, int x1, int y1, int x2, int y2)
+		{
+			Mouse(form, "OnMouseDown", x1, y1);
+			Mouse(form, "OnMouseMove", (x1 + x2) / 2, y2);
+			Mouse(form, "OnMouseMove", x2, y2);
+			Mouse(form, "OnMouseUp", x2, y2);
+		}
+
+		public static void Mouse(AppForm form, string what, int x, int y)
+		{
+			typeof(Control).GetMethod(what, BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(Pdf(form), new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+		}
+
 		public static object Get(object target, string field)
 		{
 			for (Type type = target.GetType(); type != null; type = type.BaseType)
