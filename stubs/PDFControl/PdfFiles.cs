@@ -188,7 +188,7 @@ namespace Amyuni.PDFCreator
 						pageBuilder.DrawLine(at(r.Left + r.Width * i / columns, r.Top), at(r.Left + r.Width * i / columns, r.Bottom), 1);
 					break;
 				case IacObjectType.acTypeEllipse:
-					pageBuilder.DrawEllipsis(bottomLeft, r.Width / 20.0, r.Height / 20.0, 1, true);
+					pageBuilder.DrawEllipsis(at(r.Left + r.Width / 2, r.Top + r.Height / 2), r.Width / 20.0, r.Height / 20.0, 1, true);
 					break;
 				case IacObjectType.acTypeLine:
 				case IacObjectType.acTypeArrow:

@@ -72,14 +72,19 @@ namespace PDFCreatorApp.Tests
 				ExceptionDispatchInfo.Capture(error).Throw();
 		}
 
+		/// <summary>Answers the newest modal dialog; one that no answer was queued for is closed and noted.</summary>
 		static void Tick(object sender, EventArgs e)
 		{
-			if (answers.Count == 0)
-				return;
 			foreach (Form form in Application.OpenForms)
 				if (form.Modal && form.Visible && answered.Add(form))
 				{
-					answers.Dequeue()(form);
+					if (answers.Count > 0)
+						answers.Dequeue()(form);
+					else
+					{
+						Messages.Add("unexpected dialog: " + form.Text);
+						form.DialogResult = DialogResult.Cancel;
+					}
 					return;
 				}
 		}
@@ -124,6 +129,13 @@ namespace PDFCreatorApp.Tests
 						control.Text = path;
 				((Button)form.AcceptButton).PerformClick();
 			};
+		}
+
+		/// <summary>Holds or releases Ctrl as the X keyboard state that Control.ModifierKeys reads.</summary>
+		public static void Ctrl(bool down)
+		{
+			object keyboard = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			((byte[])Get(keyboard, "key_state_table"))[0x11] = (byte)(down ? 0x80 : 0);
 		}
 
 		/// <summary>Drags the mouse over the page area from one pixel to another.</summary>
