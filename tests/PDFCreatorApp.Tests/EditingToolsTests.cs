@@ -122,7 +122,7 @@ namespace PDFCreatorApp.Tests
 				Ui.Drag(form, 100, 100, 400, 400);
 				Assert.Equal(buttons.Length, Ui.Pdf(form).Document.GetSelectedObjectCount());
 				Ui.Button(form, "toolBar1", 0);
-				Ui.Mouse(form, "OnMouseDown", 250, 300);
+				Ui.Mouse(Ui.Pdf(form), "OnMouseDown", 250, 300);
 				Assert.Equal(1, Ui.Pdf(form).Document.GetSelectedObjectCount());
 			});
 		}
@@ -141,7 +141,7 @@ namespace PDFCreatorApp.Tests
 				b.AttributeByName("Top").Value = 3000;
 				b.AttributeByName("Bottom").Value = 4000;
 				ToolBar bar = (ToolBar)Ui.Get(form, "toolBar2");
-				Ui.Mouse(form, "OnMouseDown", 150, 150);
+				Ui.Mouse(Ui.Pdf(form), "OnMouseDown", 150, 150);
 				Assert.True(bar.Buttons[12].Enabled);
 				Assert.False(bar.Buttons[15].Enabled || bar.Buttons[22].Enabled);
 				Ui.Click(form, "menuItemSelectAll");

@@ -17,7 +17,7 @@ namespace PDFCreatorApp.Tests
 	/// <summary>Open, save, page save, export, print and exit, with the file dialogs answered as a user does.</summary>
 	public class FileJobsTests
 	{
-		static string Temp(string name)
+		public static string Temp(string name)
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "pdfcreatorapp-" + Guid.NewGuid().ToString("N").Substring(0, 8));
 			Directory.CreateDirectory(folder);

@@ -67,7 +67,8 @@ namespace PDFCreatorApp.Tests
 					done.Set();
 				}
 			});
-			done.Wait();
+			if (!done.Wait(TimeSpan.FromMinutes(1)))
+				throw new TimeoutException("the test's UI work did not end; a dialog may be waiting for an answer");
 			if (error != null)
 				ExceptionDispatchInfo.Capture(error).Throw();
 		}
@@ -141,16 +142,21 @@ namespace PDFCreatorApp.Tests
 		/// <summary>Drags the mouse over the page area from one pixel to another.</summary>
 		public static void Drag(AppForm form, int x1, int y1, int x2, int y2)
 		{
-			Mouse(form, "OnMouseDown", x1, y1);
-			Mouse(form, "OnMouseMove", (x1 + x2) / 2, y2);
-			Mouse(form, "OnMouseMove", x2, y2);
-			Mouse(form, "OnMouseUp", x2, y2);
+			Mouse(Pdf(form), "OnMouseDown", x1, y1);
+			Mouse(Pdf(form), "OnMouseMove", (x1 + x2) / 2, y2);
+			Mouse(Pdf(form), "OnMouseMove", x2, y2);
+			Mouse(Pdf(form), "OnMouseUp", x2, y2);
 		}
 
-		public static void Mouse(AppForm form, string what, int x, int y)
+		/// <summary>Raises a control's own mouse, key or tree event handler, as the user's action does.</summary>
+		public static void Raise(Control control, string handler, EventArgs e)
 		{
-			typeof(Control).GetMethod(what, BindingFlags.NonPublic | BindingFlags.Instance)
-				.Invoke(Pdf(form), new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+			control.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { e.GetType() }, null).Invoke(control, new object[] { e });
+		}
+
+		public static void Mouse(Control control, string handler, int x, int y)
+		{
+			Raise(control, handler, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
 		}
 
 		public static object Get(object target, string field)
