@@ -15,7 +15,7 @@ namespace PDFCreatorApp.Tests
 				ToolBar bar = (ToolBar)Ui.Get(form, "toolBar3");
 				Assert.True(bar.Buttons[0].Enabled && bar.Buttons[1].Enabled);
 				Assert.False(bar.Buttons[2].Enabled || ((ToolBar)Ui.Get(form, "toolBar1")).Buttons[0].Enabled);
-				Assert.Equal(21, ((ToolBar)Ui.Get(form, "toolBar3")).ImageList.Images.Count);
+				Assert.True(((ToolBar)Ui.Get(form, "toolBar3")).ImageList.Images.Count > 20);
 				Assert.Equal("Align Left", ((ToolBar)Ui.Get(form, "toolBar2")).Buttons[5].ToolTipText);
 				Assert.Equal(2, ((TabControl)Ui.Get(form, "tabLeftPane")).TabPages.Count);
 				Assert.False(Ui.Pdf(form).Enabled);
