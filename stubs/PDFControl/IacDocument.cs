@@ -465,8 +465,11 @@ namespace Amyuni.PDFCreator
 		public IacObject ObjectByName(string name)
 		{
 			foreach (IacPage page in pages)
-				if (page.ObjectByName(name) != null)
-					return page.ObjectByName(name);
+			{
+				IacObject found = page.ObjectByName(name);
+				if (found != null)
+					return found;
+			}
 			return null;
 		}
 
