@@ -255,9 +255,12 @@ namespace Amyuni.PDFCreator
 			return copy;
 		}
 
+		/// <summary>Makes an object under the name as given; a name that an object of the document has already is refused.</summary>
 		public IacObject CreateObject(IacObjectType type, string name)
 		{
-			IacObject iacObject = new IacObject(this, type, name == "" ? Document.UniqueName(type) : name);
+			if (Document.ObjectByName(name) != null)
+				throw new Exception("An object named \"" + name + "\" exists already.");
+			IacObject iacObject = new IacObject(this, type, name);
 			return Document.AddObject(iacObject) ? iacObject : null;
 		}
 
@@ -300,9 +303,11 @@ namespace Amyuni.PDFCreator
 			if (!Document.Control.Raise(Document.Control.FireBeforeDeleteHandler, EventArgs.Empty))
 				return;
 			Document.Change();
+			IacPage shown = Document.CurrentPage;
 			Document.pages.Remove(this);
+			Document.FollowPages();
 			Document.selection.RemoveAll(o => o.Page == this);
-			Document.current = Math.Min(Document.current, Document.pages.Count - 1);
+			Document.current = shown == this ? Math.Min(Document.current, Document.pages.Count - 1) : Document.pages.IndexOf(shown);
 			Document.SelectionChanged();
 		}
 
@@ -327,8 +332,10 @@ namespace Amyuni.PDFCreator
 		internal List<Bookmark> bookmarks = new List<Bookmark>();
 		internal int current = -1;
 		static List<IacObject> clipboard = new List<IacObject>();
-		Stack<List<IacPage>> undo = new Stack<List<IacPage>>();
-		Stack<List<IacPage>> redo = new Stack<List<IacPage>>();
+		Stack<(List<IacPage> pages, List<Bookmark> bookmarks)> undo = new Stack<(List<IacPage>, List<Bookmark>)>();
+		Stack<(List<IacPage> pages, List<Bookmark> bookmarks)> redo = new Stack<(List<IacPage>, List<Bookmark>)>();
+		/// <summary>The pages in their order at the last change, for FollowPages.</summary>
+		List<IacPage> pagesBefore = new List<IacPage>();
 		List<IacAttribute> settings = new List<IacAttribute>();
 
 		internal IacDocument(PDFCreator control)
@@ -394,9 +401,34 @@ namespace Amyuni.PDFCreator
 		/// <summary>Records an undo step before a change and marks the document modified.</summary>
 		internal void Change()
 		{
-			undo.Push(ClonePages());
+			undo.Push((ClonePages(), bookmarks));
+			pagesBefore = new List<IacPage>(pages);
 			redo.Clear();
 			Modified = true;
+		}
+
+		/// <summary>After pages were added, deleted or moved: new bookmarks that go to the same pages as before;
+		/// one whose page is gone gives its place to its children.</summary>
+		internal void FollowPages()
+		{
+			bookmarks = Follow(bookmarks);
+		}
+
+		List<Bookmark> Follow(List<Bookmark> marks)
+		{
+			List<Bookmark> kept = new List<Bookmark>();
+			foreach (Bookmark mark in marks)
+			{
+				Bookmark copy = new Bookmark();
+				copy.Title = mark.Title;
+				copy.Children = Follow(mark.Children);
+				copy.PageNumber = mark.PageNumber < 1 || mark.PageNumber > pagesBefore.Count ? mark.PageNumber : pages.IndexOf(pagesBefore[mark.PageNumber - 1]) + 1;
+				if (copy.PageNumber == 0)
+					kept.AddRange(copy.Children);
+				else
+					kept.Add(copy);
+			}
+			return kept;
 		}
 
 		List<IacPage> ClonePages()
@@ -404,10 +436,10 @@ namespace Amyuni.PDFCreator
 			return pages.ConvertAll(p => p.Clone(this));
 		}
 
-		void Restore(Stack<List<IacPage>> from, Stack<List<IacPage>> to)
+		void Restore(Stack<(List<IacPage> pages, List<Bookmark> bookmarks)> from, Stack<(List<IacPage> pages, List<Bookmark> bookmarks)> to)
 		{
-			to.Push(ClonePages());
-			pages = from.Pop();
+			to.Push((ClonePages(), bookmarks));
+			(pages, bookmarks) = from.Pop();
 			current = Math.Min(Math.Max(current, 0), pages.Count - 1);
 			Modified = true;
 			selection.Clear();
@@ -499,6 +531,7 @@ namespace Amyuni.PDFCreator
 		{
 			Change();
 			pages.Insert(pageNumber, new IacPage(this));
+			FollowPages();
 			CurrentPage = pages[pageNumber];
 		}
 
@@ -515,6 +548,7 @@ namespace Amyuni.PDFCreator
 				case IacCommandTool.acToolPageDuplicate:
 					Change();
 					pages.Insert(current + 1, CurrentPage.Clone(this));
+					FollowPages();
 					CurrentPage = pages[current + 1];
 					break;
 			}
@@ -538,6 +572,7 @@ namespace Amyuni.PDFCreator
 			List<IacPage> moved = pages.GetRange(fromPage - 1, count);
 			pages.RemoveRange(fromPage - 1, count);
 			pages.InsertRange(toPage - 1, moved);
+			FollowPages();
 			current = pages.IndexOf(shown);
 			Refresh();
 		}

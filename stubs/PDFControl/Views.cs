@@ -7,19 +7,30 @@ using System.Windows.Forms;
 
 namespace Amyuni.PDFCreator
 {
-	/// <summary>The document's bookmarks as a tree; a click shows the bookmark's page, and a label edit renames it unless ReadOnly.</summary>
+	/// <summary>The document's bookmarks as a tree, built anew when the document's bookmarks follow its pages;
+	/// a click shows the bookmark's page, and a label edit renames it unless ReadOnly.</summary>
 	public class IacBookmarkView : System.Windows.Forms.TreeView
 	{
 		IacDocument document;
+		List<Bookmark> shown;
 
 		public bool ReadOnly { get; set; }
 
 		public void Initialize(IacDocument document)
 		{
 			this.document = document;
+			document.Control.FireRefresh -= OnDocumentRefresh;
+			document.Control.FireRefresh += OnDocumentRefresh;
+			shown = document.bookmarks;
 			Nodes.Clear();
-			Fill(Nodes, document.bookmarks);
+			Fill(Nodes, shown);
 			ExpandAll();
+		}
+
+		void OnDocumentRefresh(object sender, EventArgs e)
+		{
+			if (document.bookmarks != shown)
+				Initialize(document);
 		}
 
 		static void Fill(TreeNodeCollection nodes, List<Bookmark> bookmarks)

@@ -45,8 +45,14 @@ namespace PDFCreatorApp.Tests
 				IacDocument doc = Ui.Pdf(form).Document;
 				Assert.Equal("Hello", doc.ObjectByName("Greeting").AttributeByName("Text").Value);
 				Assert.Equal(IacObjectType.acTypeLabel, doc.ObjectByName("Greeting").Type);
+				Ui.Answer(Ui.Ok("txtName", "Greeting", "txtValue", "Again"), Ui.Close, Ui.Ok("txtName", "", "txtValue", "Nameless"));
+				Ui.Click(form, "menuItemCreateObject");
+				Ui.Click(form, "menuItemCreateObject");
+				Assert.Equal(new[] { "An object named \"Greeting\" exists already." }, Ui.Messages);
+				Assert.Equal("Hello", doc.ObjectByName("Greeting").AttributeByName("Text").Value);
+				Assert.Equal("Nameless", doc.ObjectByName("").AttributeByName("Text").Value);
 				Ui.Click(form, "menuItemSelectAll");
-				Assert.Equal(1, doc.GetSelectedObjectCount());
+				Assert.Equal(2, doc.GetSelectedObjectCount());
 			});
 		}
 
@@ -178,6 +184,10 @@ namespace PDFCreatorApp.Tests
 				Assert.Equal(270, page.Rotation);
 				Ui.Button(form, "toolBar3", 20);
 				Assert.Equal(180, page.Rotation);
+				page.Delete(true);
+				Ui.Button(form, "toolBar3", 21);
+				Ui.Button(form, "toolBar3", 13);
+				Assert.Empty(Ui.Messages);
 			});
 		}
 
@@ -242,12 +252,15 @@ namespace PDFCreatorApp.Tests
 				IacDocument doc = Ui.Pdf(form).Document;
 				Ui.Click(form, "menuItemAppendPage");
 				IacPage second = doc.GetPage(1);
-				Ui.Answer(Ui.Ok("txtPageNumber", "1"), Ui.Ok("txtPageNumber", "2"), Ui.Close);
+				Ui.Click(form, "menuItemAppendPage");
+				doc.CurrentPage = second;
+				Ui.Answer(Ui.Ok("txtPageNumber", "1"), Ui.Ok("txtPageNumber", "3"), Ui.Close);
 				Ui.Click(form, "menuItemDeletePage");
 				Assert.Same(second, doc.GetPage(0));
+				Assert.Same(second, doc.CurrentPage);
 				Ui.Click(form, "menuItemDeletePage");
 				Assert.Equal(new[] { "Page not found" }, Ui.Messages);
-				Assert.Equal(1, doc.PageCount);
+				Assert.Equal(2, doc.PageCount);
 			});
 		}
 

@@ -118,6 +118,14 @@ namespace PDFCreatorApp.Tests
 				}
 				Assert.Equal(png, page.ObjectByName("Image1").AttributeByName("FileName").Value);
 				Assert.NotEqual("", page.ObjectByName("Polygon1").AttributeByName("Points").Value);
+				Ui.Button(form, "toolBar1", 6);
+				Ui.Mouse(Ui.Pdf(form), "OnMouseDown", 140, 600);
+				Ui.Mouse(Ui.Pdf(form), "OnMouseMove", 400, 700);
+				Ui.Mouse(Ui.Pdf(form), "OnMouseUp", 200, 620);
+				Assert.Equal(5340, page.ObjectByName("Polygon2").AttributeByName("Right").Value);
+				Ui.Button(form, "toolBar1", 2);
+				Ui.Drag(form, 140, 600, 140, 600);
+				Assert.Equal(1440 + 2880, page.ObjectByName("Line2").AttributeByName("Right").Value);
 				Ui.Button(form, "toolBar1", 16);
 				Ui.Drag(form, 100, 100, 400, 400);
 				Assert.Equal(buttons.Length, Ui.Pdf(form).Document.GetSelectedObjectCount());
@@ -202,6 +210,8 @@ namespace PDFCreatorApp.Tests
 				PDFCreator pdf = Ui.Pdf(form);
 				Ui.Button(form, "toolBar3", 13);
 				Assert.InRange((int)Ui.Get(pdf, "zoom"), 10, 99);
+				Size shown = PDFCreator.DisplaySize(pdf.Document.CurrentPage, (int)Ui.Get(pdf, "zoom") / 1500f);
+				Assert.True(shown.Width + pdf.RulerSize + 40 <= pdf.ClientSize.Width && shown.Height + pdf.RulerSize + 40 <= pdf.ClientSize.Height);
 				Ui.Button(form, "toolBar3", 14);
 				Assert.Equal(100, Ui.Get(pdf, "zoom"));
 				Ui.Button(form, "toolBar3", 18);

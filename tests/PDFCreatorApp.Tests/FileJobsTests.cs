@@ -24,7 +24,7 @@ namespace PDFCreatorApp.Tests
 			return Path.Combine(folder, name);
 		}
 
-		/// <summary>A PDF made outside the program: text on a Letter page, a turned A4 page, a bookmark with a child, a title.</summary>
+		/// <summary>A PDF made outside the program: text on a Letter page, a turned A4 page, a bookmark to page 1 with a child to page 2, a title.</summary>
 		public static string OutsidePdf()
 		{
 			PdfDocumentBuilder builder = new PdfDocumentBuilder();
@@ -32,7 +32,8 @@ namespace PDFCreatorApp.Tests
 			builder.AddPage(612, 792).AddText("Hello from outside", 14, new PdfPoint(72, 700), font);
 			builder.AddPage(595, 842).SetRotation(new UglyToad.PdfPig.Content.PageRotationDegrees(90));
 			ExplicitDestination second = new ExplicitDestination(2, ExplicitDestinationType.FitPage, ExplicitDestinationCoordinates.Empty);
-			builder.Bookmarks = new Bookmarks(new BookmarkNode[] { new DocumentBookmarkNode("Chapter", 0, second,
+			ExplicitDestination first = new ExplicitDestination(1, ExplicitDestinationType.FitPage, ExplicitDestinationCoordinates.Empty);
+			builder.Bookmarks = new Bookmarks(new BookmarkNode[] { new DocumentBookmarkNode("Chapter", 0, first,
 				new BookmarkNode[] { new DocumentBookmarkNode("Section", 1, second, new BookmarkNode[0]) }) });
 			builder.DocumentInformation.Title = "Outside";
 			string path = Temp("outside.pdf");
@@ -102,7 +103,7 @@ namespace PDFCreatorApp.Tests
 				Ui.NewWithLabel(form, "Greeting", "Hello saved world");
 				IacDocument doc = Ui.Pdf(form).Document;
 				foreach (IacObjectType type in Enum.GetValues(typeof(IacObjectType)))
-					doc.CurrentPage.CreateObject(type, "");
+					doc.CurrentPage.CreateObject(type, type.ToString());
 				doc.ObjectByName("Greeting").AttributeByName("Underline").Value = 1;
 				doc.ObjectByName("Greeting").AttributeByName("Top").Value = 9000;
 				doc.ObjectByName("Greeting").AttributeByName("Bottom").Value = 9400;

@@ -10,7 +10,7 @@ namespace PDFCreatorApp.Tests
 		[Fact]
 		public void BookmarksShowTheirPageAndKeepARenameThroughASave()
 		{
-			string path = FileJobsTests.OutsidePdf(), copy = FileJobsTests.Temp("renamed.pdf");
+			string path = FileJobsTests.OutsidePdf(), copy = FileJobsTests.Temp("renamed.pdf"), shorter = FileJobsTests.Temp("shorter.pdf");
 			Ui.Run(form =>
 			{
 				Ui.Answer(Ui.File(path));
@@ -31,6 +31,12 @@ namespace PDFCreatorApp.Tests
 				Ui.Click(form, "menuItemSaveAs");
 				Ui.Click(form, "menuItemFileOpen");
 				Assert.Equal("Renamed", view.Nodes[0].Nodes[0].Text);
+				Ui.Answer(Ui.Ok("txtPageNumber", "1"), Ui.File(shorter), Ui.File(shorter));
+				Ui.Click(form, "menuItemDeletePage");
+				Assert.Equal(1, ((Bookmark)((TreeNode)Assert.Single(view.Nodes)).Tag).PageNumber);
+				Ui.Click(form, "menuItemSaveAs");
+				Ui.Click(form, "menuItemFileOpen");
+				Assert.Equal("Renamed", view.Nodes[0].Text);
 				view.ReadOnly = true;
 				view.Nodes[0].BeginEdit();
 				Assert.False(view.Nodes[0].IsEditing);
