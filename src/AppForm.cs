@@ -1376,8 +1376,14 @@ namespace PDFCreatorApp
 
 						System.IO.Stream pdfStream;
 						pdfStream = openFileDialog.OpenFile();
-						pdfCreator.Document.Open(pdfStream,password);
-						pdfStream.Close();
+						try
+						{
+							pdfCreator.Document.Open(pdfStream,password);
+						}
+						finally
+						{
+							pdfStream.Close();
+						}
 						pdfStream = null;
 						// The clipboard flags are reset, so Paste is offered only after a Cut or
 						// Copy in this document.
@@ -1454,6 +1460,7 @@ namespace PDFCreatorApp
 				m_cut=false;
 				m_copy=false;
 				m_doc= true;
+				m_filename = null;
 			}
 			catch(System.Exception err)
 			{

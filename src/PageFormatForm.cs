@@ -84,7 +84,6 @@ namespace PDFCreatorApp
 			// 
 			// btnOK
 			// 
-			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnOK.Location = new System.Drawing.Point(100, 72);
 			this.btnOK.Name = "btnOK";
 			this.btnOK.TabIndex = 4;
@@ -127,13 +126,15 @@ namespace PDFCreatorApp
 		{
 			try
 			{
-				m_pageFormat.Width = Convert.ToInt32(txtWidth.Text);
-				m_pageFormat.Height = Convert.ToInt32(txtHeight.Text);
+				int width = Convert.ToInt32(txtWidth.Text);
+				int height = Convert.ToInt32(txtHeight.Text);
+				m_pageFormat.Width = width;
+				m_pageFormat.Height = height;
+				this.DialogResult = DialogResult.OK;
 			}
 			catch(System.Exception err)
 			{
 				MessageBox.Show(err.Message);
-				this.DialogResult = DialogResult.None;
 			}
 		}
 	}

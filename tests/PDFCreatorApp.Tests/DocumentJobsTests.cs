@@ -240,6 +240,19 @@ namespace PDFCreatorApp.Tests
 				IacPageFormat format = Ui.Pdf(form).Document.CurrentPage.GetPageFormat();
 				Assert.Equal(11906, format.Width);
 				Assert.Equal(16838, format.Height);
+				bool stayed = false;
+				Timer later = new Timer();
+				later.Interval = 500;
+				Ui.Answer(f =>
+				{
+					later.Tick += (sender, e) => { later.Stop(); stayed = f.Visible; f.DialogResult = DialogResult.Cancel; };
+					later.Start();
+					f.BeginInvoke((System.Action)(() => Ui.Ok("txtWidth", "15000", "txtHeight", "1x")(f)));
+				}, Ui.Close);
+				Ui.Click(form, "menuItemPageFormat");
+				later.Dispose();
+				Assert.True(stayed);
+				Assert.Equal(11906, format.Width);
 			});
 		}
 

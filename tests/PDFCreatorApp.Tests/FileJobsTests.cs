@@ -88,6 +88,7 @@ namespace PDFCreatorApp.Tests
 				Assert.Equal("The document was encrypted and none of the provided passwords were the user or owner password.", Ui.Messages[0]);
 				Assert.Equal(2, Ui.Messages.Count);
 				Assert.Equal(0, doc.PageCount);
+				File.Open(notPdf, FileMode.Open, FileAccess.Write, FileShare.None).Close();
 				Ui.Answer(f => { Ui.Ctrl(true); Ui.File(locked)(f); }, f => { Ui.Ctrl(false); Ui.Ok("txtPassword", "secret")(f); });
 				Ui.Click(form, "menuItemFileOpen");
 				Assert.Equal("Hello from outside", doc.GetPage(0).objects[0].AttributeByName("Text").Value);
@@ -97,7 +98,7 @@ namespace PDFCreatorApp.Tests
 		[Fact]
 		public void SaveAsksAPathOnceThenRewritesItAndSaveAsWritesAnother()
 		{
-			string path = Temp("saved.pdf"), other = Temp("other.pdf");
+			string path = Temp("saved.pdf"), other = Temp("other.pdf"), third = Temp("third.pdf");
 			Ui.Run(form =>
 			{
 				Ui.NewWithLabel(form, "Greeting", "Hello saved world");
@@ -122,6 +123,11 @@ namespace PDFCreatorApp.Tests
 				Assert.Contains("Changed", Words(path, 1));
 				Ui.Answer(Ui.File(other));
 				Ui.Click(form, "menuItemSaveAs");
+				Assert.Contains("Changed", Words(other, 1));
+				Ui.Click(form, "menuItemInitBlank");
+				Ui.Answer(Ui.File(third));
+				Ui.Click(form, "menuItemSave");
+				Assert.True(File.Exists(third));
 				Assert.Contains("Changed", Words(other, 1));
 			});
 		}
