@@ -1499,8 +1499,14 @@ namespace PDFCreatorApp
 						// unchecked keeps the conversion of the constant 0xFFFFFFFF from failing
 						// as an overflow. The value has all 32 bits set, so every option bit is
 						// turned on.
-						pdfCreator.Document.Save(saveStream,unchecked((Amyuni.PDFCreator.IacFileSaveOption)0xFFFFFFFF));
-						saveStream.Close();
+						try
+						{
+							pdfCreator.Document.Save(saveStream,unchecked((Amyuni.PDFCreator.IacFileSaveOption)0xFFFFFFFF));
+						}
+						finally
+						{
+							saveStream.Close();
+						}
 						m_filename= saveFileDialog.FileName;
 					}
 				}
@@ -1511,8 +1517,14 @@ namespace PDFCreatorApp
 					// File.Create truncates an existing file, so the target holds only what Save
 					// writes from here on.
 					pdfFile = System.IO.File.Create(m_filename);
-					pdfCreator.Document.Save(pdfFile,unchecked((Amyuni.PDFCreator.IacFileSaveOption)0xFFFFFFFF));
-					pdfFile.Close();
+					try
+					{
+						pdfCreator.Document.Save(pdfFile,unchecked((Amyuni.PDFCreator.IacFileSaveOption)0xFFFFFFFF));
+					}
+					finally
+					{
+						pdfFile.Close();
+					}
 					pdfFile=null;
 				}
 			}
@@ -1535,8 +1547,14 @@ namespace PDFCreatorApp
 					if(saveFileDialog.ShowDialog() == DialogResult.OK)
 					{
 						System.IO.Stream saveStream = saveFileDialog.OpenFile();
-						pdfCreator.Document.Save(saveStream,unchecked((Amyuni.PDFCreator.IacFileSaveOption)0xFFFFFFFF));
-						saveStream.Close();
+						try
+						{
+							pdfCreator.Document.Save(saveStream,unchecked((Amyuni.PDFCreator.IacFileSaveOption)0xFFFFFFFF));
+						}
+						finally
+						{
+							saveStream.Close();
+						}
 						m_filename= saveFileDialog.FileName;
 					}
 					}
@@ -1817,7 +1835,8 @@ namespace PDFCreatorApp
 					PageNumberForm pageNumberForm;
 
 					pageNumberForm = new PageNumberForm();
-					pageNumberForm.ShowDialog();
+					if (pageNumberForm.ShowDialog()!=DialogResult.OK)
+						return;
 
 					int pageNumber;
 				
