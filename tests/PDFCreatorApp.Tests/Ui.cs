@@ -26,6 +26,8 @@ namespace PDFCreatorApp.Tests
 
 		static Ui()
 		{
+			// Mono's file dialog opens in the folder it showed last; where that folder is gone, it looks for a Desktop folder and stops on a message box, so it starts here.
+			typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", AppDomain.CurrentDomain.BaseDirectory });
 			Thread thread = new Thread(() => { foreach (Action action in work.GetConsumingEnumerable()) action(); });
 			thread.IsBackground = true;
 			thread.SetApartmentState(ApartmentState.STA);
